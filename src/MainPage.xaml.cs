@@ -32,13 +32,13 @@ namespace ChinaProvinceShortName
             // Runs from the constructor, so the file is read synchronously before the page shows.
             // A missing or malformed Province.xml throws out of the constructor.
             XDocument xdoc = XDocument.Load("Province.xml");
-            var query = from Cell in xdoc.Descendants("Cell")
+            var query = from cell in xdoc.Descendants("Cell")
                         select new Cell
                         {
                             // A missing attribute or Data element casts to null rather than
                             // throwing.
-                            Property=(string)Cell.Attribute("property"),
-                            Data=(string)Cell.Element("Data")
+                            Property=(string)cell.Attribute("property"),
+                            Data=(string)cell.Element("Data")
                         };
             cellList = query.ToList();
             // Cells are taken in groups of four by position: name, short name, city, area code. A
